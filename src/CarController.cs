@@ -73,7 +73,7 @@ public class CarController : BaseCarController
                 // count behavior
                 if (carItem.brakeState != BaseItem.ITEM_STATE.USING)
                     notBrakeDistance += game.meterAdd;
-                if (carItem.nitroState != BaseItem.ITEM_STATE.USING)
+                if (carItem.nitroState == BaseItem.ITEM_STATE.USING)
                     nitroDuration += Time.fixedDeltaTime;
             }
             else

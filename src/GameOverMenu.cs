@@ -46,9 +46,9 @@ public class GameOverMenu
         GUI.DrawTexture(gameOverFramePos, menuRenderer.gameOverFrame);
         GUI.skin.label.fontSize = 30;        
         GUI.Label(scorePos, "" + (int)menuRenderer.game.score);
-        // Bonus is score times (multiplier - 1) minus score. For example, score 100 with
-        // multiplier 3 gives 100*2 - 100 = 100.
-        GUI.Label(bonusPos, "" + ((int)menuRenderer.game.score*(MissionManager.getScoreMultiplier(menuRenderer.game.userProfile.Mission)-1) - (int)menuRenderer.game.score));
+        // Bonus is score times the multiplier minus score, what the multiplier adds to the saved
+        // score. For example, score 100 with multiplier 3 gives 100*3 - 100 = 200.
+        GUI.Label(bonusPos, "" + ((int)menuRenderer.game.score*MissionManager.getScoreMultiplier(menuRenderer.game.userProfile.Mission) - (int)menuRenderer.game.score));
         GUI.Label(coinPos, "" + (menuRenderer.game.coin));
         // Total adds only score and coins.
         GUI.Label(totalPos, "" + ((int)menuRenderer.game.score + menuRenderer.game.coin));

@@ -304,6 +304,14 @@ public class MenuScript : MonoBehaviour
 					break;
 				case 2:
 					btnInfo = Resources.Load<Texture> ("Furious Racing/Menu/Top menu/Info");
+					// Opens the credits window under the same conditions as the Volume button.
+					if (moveSpeed < 0 || displayConfirmQuit || disPlayInfo || displaySetting) {
+						break;
+					}
+					disPlayInfo = true;
+					displaySetting = false;
+					clickSound.audio.Stop ();
+					clickSound.audio.Play ();
 					break;
 				case 3:
 					btnShare = Resources.Load<Texture> ("Furious Racing/Menu/Top menu/Share");
