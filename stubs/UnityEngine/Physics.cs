@@ -57,18 +57,18 @@ namespace UnityEngine
         // Moves every body by its velocity, then tells the scripts of boxes that begin to overlap.
         internal static void Step()
         {
-            List<BoxCollider> boxes = Engine.objects.Where(o => !o.destroyed && o.activeInHierarchy).Select(o => o.GetComponent<BoxCollider>()).Where(c => c != null).ToList();
-            foreach (Rigidbody body in boxes.Select(c => c.rigidbody).Where(b => b != null && !b.isKinematic))
-                body.transform.position += body.velocity * Engine.FRAME;
+            List<(BoxCollider box, Rigidbody body)> boxes = Engine.objects.Where(o => !o.destroyed && o.activeInHierarchy)
+                .Select(o => (o.GetComponent<BoxCollider>(), o.rigidbody)).Where(p => p.Item1 != null).ToList();
+            foreach ((BoxCollider box, Rigidbody body) in boxes)
+                if (body != null && !body.isKinematic) body.transform.position += body.velocity * Engine.FRAME;
             HashSet<(Collider, Collider)> now = new HashSet<(Collider, Collider)>();
             List<(Collider, Collider)> begun = new List<(Collider, Collider)>();
             for (int i = 0; i < boxes.Count; i++)
             {
-                Rigidbody bodyA = boxes[i].rigidbody;
                 for (int j = i + 1; j < boxes.Count; j++)
                 {
-                    BoxCollider a = boxes[i], b = boxes[j];
-                    Rigidbody bodyB = b.rigidbody;
+                    (BoxCollider a, Rigidbody bodyA) = boxes[i];
+                    (BoxCollider b, Rigidbody bodyB) = boxes[j];
                     if ((bodyA == null && bodyB == null) || (bodyA != null && bodyB != null && bodyA.isKinematic && bodyB.isKinematic)) continue;
                     if (ignoredPairs.Contains((a, b)) || ignoredLayers.Contains((a.gameObject.layer, b.gameObject.layer)) || !Overlap(a, b)) continue;
                     now.Add((a, b));
