@@ -70,12 +70,12 @@ namespace UnityEngine
 
         public static GameObject Find(string name)
         {
-            return Engine.objects.FirstOrDefault(o => !o.destroyed && o.name == name && o.activeInHierarchy);
+            return Engine.objects.FirstOrDefault(o => o.name == name && o.activeInHierarchy);
         }
 
         public static GameObject[] FindGameObjectsWithTag(string tag)
         {
-            return Engine.objects.Where(o => !o.destroyed && o.tag == tag && o.activeInHierarchy).ToArray();
+            return Engine.objects.Where(o => o.tag == tag && o.activeInHierarchy).ToArray();
         }
 
         public T AddComponent<T>() where T : Component, new() { return (T)AddComponent(typeof(T)); }

@@ -57,7 +57,7 @@ namespace UnityEngine
         // Moves every body by its velocity, then tells the scripts of boxes that begin to overlap.
         internal static void Step()
         {
-            List<(BoxCollider box, Rigidbody body)> boxes = Engine.objects.Where(o => !o.destroyed && o.activeInHierarchy)
+            List<(BoxCollider box, Rigidbody body)> boxes = Engine.objects.Where(o => o.activeInHierarchy)
                 .Select(o => (o.GetComponent<BoxCollider>(), o.rigidbody)).Where(p => p.Item1 != null).ToList();
             foreach ((BoxCollider box, Rigidbody body) in boxes)
                 if (body != null && !body.isKinematic) body.transform.position += body.velocity * Engine.FRAME;
