@@ -124,7 +124,8 @@ public class ActionPhaseScript : MonoBehaviour {
 			carName[i] = BaseCar.getCarPrefab(carID[i]);
 		}
 		
-		DontDestroyOnLoad(soundTrack);
+		if(soundTrack != null)
+			DontDestroyOnLoad(soundTrack);
 		userProfile = new UserProfile();
 	}
 	
@@ -890,6 +891,7 @@ public class ActionPhaseScript : MonoBehaviour {
 				default :
 					break;
 			}
+			tien = string.Empty;
 		}
 		else
 		{

@@ -35,6 +35,15 @@ public class AdmobControl : MonoBehaviour
     {
     }
 
+    // The ads made for this scene are released when it is left, so they do not pile up.
+    void OnDestroy()
+    {
+        if (bannerView != null)
+            bannerView.Destroy();
+        if (interstitial != null)
+            interstitial.Destroy();
+    }
+
     public void requesfull()
     {
         RequestInterstitial();

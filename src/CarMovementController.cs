@@ -36,13 +36,19 @@ public class CarMovementController
         }
         else
         {
-            // While nitro or brake is active, the stored pre-nitro speed is raised instead, so the
-            // car falls back to a speed that kept climbing.
-            if (carController.carItemUsingController.velocityBeforeNitro.z < carController.maxSpeed)
+            // While nitro or brake is active, the stored speed is raised instead (the pre-nitro
+            // speed while nitro is on, else the pre-brake speed), so the car falls back to a speed
+            // that kept climbing.
+            CarItemUsingController itemUsing = carController.carItemUsingController;
+            bool nitroOn = carController.carItem.nitroState != BaseItem.ITEM_STATE.NOT_USE;
+            if ((nitroOn ? itemUsing.velocityBeforeNitro.z : itemUsing.velocityBeforeBrake.z) < carController.maxSpeed)
             {
                 if (Time.time - lastAccelerationTime > CarMovementController.ACCELERATION_DURATION)
                 {
-                    carController.carItemUsingController.velocityBeforeNitro = carController.carItemUsingController.velocityBeforeNitro + carController.accelerationVector;
+                    if (nitroOn)
+                        itemUsing.velocityBeforeNitro = itemUsing.velocityBeforeNitro + carController.accelerationVector;
+                    else
+                        itemUsing.velocityBeforeBrake = itemUsing.velocityBeforeBrake + carController.accelerationVector;
                     lastAccelerationTime = Time.time;
                 }
             }

@@ -82,10 +82,10 @@ public class CarRotationController
     private void rotateLeft()
     {
         carController.transform.position -= carController.handlingVector;
-        // Yaw is kept in the range 0 to 360. Tilting continues only while yaw is above 355.
+        // Yaw is taken in the range -180 to 180. Tilting continues only while yaw is above -5.
         // Otherwise yaw is set to 355 plus the starting yaw.
-        float rotationAngle = (car.transform.eulerAngles.y + 360) %360;
-        if (rotationAngle > 355)     
+        float rotationAngle = (car.transform.eulerAngles.y + 180) %360 - 180;
+        if (rotationAngle > -5)     
         {
             car.transform.Rotate(-rotationVector, Space.Self);
         }
@@ -100,9 +100,9 @@ public class CarRotationController
     private void rotateRight()
     {
         carController.transform.position += carController.handlingVector;
-        // Tilting continues only while yaw is below 5. Otherwise yaw is set to 5 plus the starting
-        // yaw.
-        if(car.transform.eulerAngles.y < 5)
+        // Yaw is taken in the range -180 to 180. Tilting continues only while yaw is below 5.
+        // Otherwise yaw is set to 5 plus the starting yaw.
+        if((car.transform.eulerAngles.y + 180) %360 - 180 < 5)
         {
             car.transform.Rotate(rotationVector, Space.Self);
         }

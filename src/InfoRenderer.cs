@@ -61,7 +61,7 @@ public class InfoRenderer
         GUI.skin.font = menuRenderer.font;
         GUI.Label(velocityInfo, "" + (int)menuRenderer.carController.movingVector.z);
         fixedTime = menuRenderer.game.stateTime;
-        GUI.Label(time, "" + (int)(fixedTime / 3600) + " - " + (int)(fixedTime / 60) + " - " + (int)(fixedTime % 60));
+        GUI.Label(time, "" + (int)(fixedTime / 3600) + " - " + (int)(fixedTime / 60) % 60 + " - " + (int)(fixedTime % 60));
         GUI.Label(score, "" + (int)menuRenderer.game.score);
         GUI.Label(meter, "" + (int)menuRenderer.game.meter);
         switch(menuRenderer.carController.item.itemUsing)

@@ -1,6 +1,6 @@
 // Stand-in for the mobile ads plug-in (namespace GoogleMobileAds.Api), with only the members that
 // AdmobControl and AdmobControl1 call. No network: an ad is ready as soon as it is loaded, and
-// showing or hiding one prints a line to the engine stand-in's log.
+// showing, hiding or destroying one prints a line to the engine stand-in's log.
 using System;
 using UnityEngine;
 
@@ -35,6 +35,7 @@ namespace GoogleMobileAds.Api
         public BannerView(string adUnitId, AdSize adSize, AdPosition position) { }
         public void LoadAd(AdRequest request) { Engine.log("ad: banner shown"); }
         public void Hide() { Engine.log("ad: banner hidden"); }
+        public void Destroy() { Engine.log("ad: banner destroyed"); }
     }
 
     public class InterstitialAd
@@ -45,5 +46,6 @@ namespace GoogleMobileAds.Api
         public void LoadAd(AdRequest request) { loaded = true; }
         public bool IsLoaded() { return loaded; }
         public void Show() { Engine.log("ad: interstitial shown"); }
+        public void Destroy() { loaded = false; Engine.log("ad: interstitial destroyed"); }
     }
 }

@@ -58,8 +58,8 @@ public class ProgressTests
         play.Run("scene MainMenuScene\nwait 0.1");
         Assert.EndsWith("ad: banner shown\n", play.Log);
         play.Run("tap 250 1175\nwait 1.2");
-        Assert.EndsWith("ad: banner hidden\nlevel loaded: ActionPhaseScene\nad: banner shown\n", play.Log);
+        Assert.EndsWith("ad: banner hidden\nad: banner destroyed\nlevel loaded: ActionPhaseScene\nad: banner shown\n", play.Log);
         play.Run("tap 670 340\nwait 0.1");
-        Assert.Contains("ad: banner hidden\nlevel loaded: LoadingScene\n", play.Log);
+        Assert.Contains("ad: banner hidden\nad: banner destroyed\nlevel loaded: LoadingScene\n", play.Log);
     }
 }

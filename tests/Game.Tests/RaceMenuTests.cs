@@ -44,6 +44,7 @@ public class RaceMenuTests
         CrashToGameOver(play);
         play.Run("wait 4.1\ntap 360 1040\nwait 1.2");
         Assert.Equal("MainMenuScene", play.Scene);
+        Assert.Contains("ad: interstitial destroyed\nad: interstitial destroyed\nlevel loaded: MainMenuScene\n", play.Log);
     }
 
     [Fact]

@@ -55,11 +55,12 @@ public class RaceTests
         Assert.Equal(rain, Game.effectManager.rain.activeInHierarchy);
     }
 
+    // The Corvette turns about its y axis, so its yaw shows the tilt.
     [Fact]
     public void Tilting_steers_within_the_lanes_and_the_edge_bumps()
     {
-        using Play play = new Play("isFirstTime=0");
-        play.Run(Race(1) + "tilt 0.5\nwait 0.4");
+        using Play play = new Play("isFirstTime=0", "isCorvetteUnlocked=1");
+        play.Run(Race(1, "tap 50 700\ntap 50 700\nwait 0.1\n") + "tilt 0.5\nwait 0.4");
         Assert.InRange(Car.transform.position.x, 0.03f, 0.05f);
         Assert.DoesNotContain("vibrate", play.Log);
         play.Run("wait 1");
@@ -70,6 +71,11 @@ public class RaceTests
         Assert.Equal(0.1f, Car.transform.position.x, 4);
         play.Run("tilt -0.5\nwait 2");
         Assert.Equal(-0.1f, Car.transform.position.x, 4);
+        Assert.Equal(355f, Car.transform.eulerAngles.y, 2);
+        play.Run("tilt 0\nwait 3\ntilt 0.5\nwait 0.1");
+        Assert.Equal(0.5f, Car.transform.eulerAngles.y, 2);
+        play.Run("tilt 0\nwait 3\ntilt -0.5\nwait 0.1");
+        Assert.Equal(359.5f, Car.transform.eulerAngles.y, 2);
     }
 
     [Theory]
@@ -122,8 +128,10 @@ public class RaceTests
         Assert.Contains("label \"46\" 322,1152", play.Shown);
         Assert.Contains("Move_Fast(Clone)", play.Sounds);
         Assert.DoesNotContain("Move_Normal(Clone)", play.Sounds);
+        Assert.InRange(Car.nitroDuration, 0.98f, 1.02f);
         play.Run("release\nwait 0.4");
         Assert.Equal(BaseItem.ITEM_STATE.NOT_USE, Car.carItem.nitroState);
+        Assert.InRange(Car.nitroDuration, 0.98f, 1.02f);
         Assert.InRange(Car.movingVector.z, 20f, 21f);
         Assert.Contains("Move_Normal(Clone)", play.Sounds);
         float speed = Car.movingVector.z;
@@ -134,7 +142,8 @@ public class RaceTests
         Assert.Equal(speed - 5, Car.movingVector.z, 2);
         play.Run("release\nwait 0.5");
         Assert.Equal(BaseItem.ITEM_STATE.NOT_USE, Car.carItem.brakeState);
-        Assert.Equal(speed, Car.movingVector.z);
+        // The speed it comes back to took the speed-up that fell due while braking.
+        Assert.Equal(speed + Car.accelerationVector.z, Car.movingVector.z);
         Assert.Equal(1, Car.usedBrake);
     }
 
