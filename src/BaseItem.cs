@@ -5,8 +5,8 @@ public class BaseItem{
     public enum ITEM_NAME { NOTHING, COIN, MAGNET, MULTIPLY, STAR };
     public enum ITEM_STATE { NOT_USE, USING, RELOADING };
     /// <summary>
-    /// Durations in seconds; InfoRenderer repeats 21, 11 and 6 as literals for its countdown, so
-    /// change both together.
+    /// Durations in seconds; ItemUsingController ends each effect after its time, and InfoRenderer
+    /// counts it down.
     /// </summary>
     public const float MAGNET_TIME = 21;
     public const float MULTIPLY_TIME = 11;

@@ -73,19 +73,19 @@ public class InfoRenderer
                 GUI.skin.label.fontSize = 50;
                 // Seconds left, matching MAGNET_TIME; e.g. 4.3 s after pickup shows (int)16.7 =
                 // 16.
-                GUI.Label(itemText, "" + (int)(21 - (Time.time - menuRenderer.carController.item.lastUsingItemTime)));
+                GUI.Label(itemText, "" + (int)(BaseItem.MAGNET_TIME - (Time.time - menuRenderer.carController.item.lastUsingItemTime)));
                 GUI.skin.label.fontSize = 20;
                 break;
             case BaseItem.ITEM_NAME.MULTIPLY:
                 GUI.DrawTexture(itemPos, menuRenderer.x2Icon);
                 GUI.skin.label.fontSize = 50;
-                GUI.Label(itemText, "" + (int)(11 - (Time.time - menuRenderer.carController.item.lastUsingItemTime)));
+                GUI.Label(itemText, "" + (int)(BaseItem.MULTIPLY_TIME - (Time.time - menuRenderer.carController.item.lastUsingItemTime)));
                 GUI.skin.label.fontSize = 20;
                 break;
             case BaseItem.ITEM_NAME.STAR:
                 GUI.skin.label.fontSize = 50;
                 GUI.DrawTexture(itemPos, menuRenderer.starIcon);
-                GUI.Label(itemText, "" + (int)(6 - (Time.time - menuRenderer.carController.item.lastUsingItemTime)));
+                GUI.Label(itemText, "" + (int)(BaseItem.STAR_TIME - (Time.time - menuRenderer.carController.item.lastUsingItemTime)));
                 GUI.skin.label.fontSize = 20;
                 break;
             default:

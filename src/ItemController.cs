@@ -42,7 +42,7 @@ public class ItemController : MonoBehaviour{
             {
                 // Inside 0.5 units a coin moves a quarter of the remaining x and z gap each step,
                 // e.g. a 0.4 gap moves 0.1; y is left unchanged.
-                if (Vector3.Distance(transform.position, player.transform.position) < 0.5f)
+                if (Vector3.Distance(transform.position, player.transform.position) < ItemManager.MAGNET_DISTANCE)
                 {
                     transform.position += new Vector3((player.transform.position.x - transform.position.x) / 4, 0, (player.transform.position.z - transform.position.z) / 4);
                 }

@@ -20,12 +20,12 @@ public class ItemUsingController
     public void updateItemUsing(){
         switch (carController.item.itemUsing) {
         case BaseItem.ITEM_NAME.MAGNET:
-            if (Time.time - carController.item.lastUsingItemTime >= 21f) {
+            if (Time.time - carController.item.lastUsingItemTime >= BaseItem.MAGNET_TIME) {
                 carController.resetUseItem();
             }
             break;
         case BaseItem.ITEM_NAME.MULTIPLY:
-            if (Time.time - carController.item.lastUsingItemTime >= 11f) {
+            if (Time.time - carController.item.lastUsingItemTime >= BaseItem.MULTIPLY_TIME) {
                 carController.resetUseItem();
             }
             break;
@@ -33,7 +33,7 @@ public class ItemUsingController
             // The Hummer's material lives on the child "Plane002", not on the root, the same as in
             // CarManager.initCar.
             if(GameData.selectedCar != BaseCar.CAR_NAME.HUMMER){
-                if (Time.time - carController.item.lastUsingItemTime >= 6f) {
+                if (Time.time - carController.item.lastUsingItemTime >= BaseItem.STAR_TIME) {
                     carController.resetUseItem();
                     // On expiry the colour goes back to white with alpha 36.
                     car.transform.root.GetComponent<MeshRenderer>().material.color = new Color32(255,255,255,36);
@@ -48,7 +48,7 @@ public class ItemUsingController
                 }
             }
             else{
-                if (Time.time - carController.item.lastUsingItemTime > 6f) {
+                if (Time.time - carController.item.lastUsingItemTime > BaseItem.STAR_TIME) {
                     carController.resetUseItem();
                     car.transform.root.FindChild("Plane002").GetComponent<MeshRenderer>().material.color = new Color32(255,255,255,36);
                 } 
