@@ -10,8 +10,7 @@ public class BaseMap : MonoBehaviour
 
     /// <summary>
     /// These are fragment slots each theme fills per loop, not instance counts: 4 × 30 + 28 = 148 =
-    /// TOTAL_FRAGMENTS. BaseMapManager writes these numbers as literals, so editing one here
-    /// changes nothing there.
+    /// TOTAL_FRAGMENTS. BaseMapManager adds each theme's slots times its length into mapStep.
     /// </summary>
     public const int BEACH_FRAGMENTS = 30;
     public const int WESTERN_FRAGMENTS = 30;
@@ -29,8 +28,7 @@ public class BaseMap : MonoBehaviour
     public const int TOTAL_FRAGMENTS = 148;
 
     /// <summary>
-    /// z length of one fragment. It must match the length each subclass sets and the multipliers
-    /// BaseMapManager adds into mapStep.
+    /// z length of one fragment, the length each subclass sets.
     /// </summary>
     public const float BEACH_LENGTH = 1.16f;
     public const float WESTERN_LENGTH = 1.16f;

@@ -49,25 +49,25 @@ public class BaseMapManager : BaseMap
         beach = new MapElement[6];
         for (int i = 0; i < beach.Length; i++)
             beach[i] = new Beach(this, 6, 4, gameObject);
-        mapStep += 1.16f * 30; //each one length's 1.16
+        mapStep += BEACH_LENGTH * BEACH_FRAGMENTS; //each one length's 1.16
 
         gameObject = Resources.Load<GameObject>(getMapPrefab(MAP_NAME.WESTERN));
         western = new MapElement[6];
         for (int i = 0; i < western.Length; i++)
             western[i] = new Western(this, 6, 4, gameObject);
-        mapStep += 1.16f * 30;
+        mapStep += WESTERN_LENGTH * WESTERN_FRAGMENTS;
 
         gameObject = Resources.Load<GameObject>(getMapPrefab(MAP_NAME.SNOW));
         snow = new MapElement[6];
         for (int i = 0; i < snow.Length; i++)
             snow[i] = new Snow(this, 6, 4, gameObject);
-        mapStep += 1.16f * 30;
+        mapStep += SNOW_LENGTH * SNOW_FRAGMENTS;
 
         gameObject = Resources.Load<GameObject>(getMapPrefab(MAP_NAME.LAVA));
         lava = new MapElement[6];
         for (int i = 0; i < lava.Length; i++)
             lava[i] = new Lava(this, 6, 4, gameObject);
-        mapStep += 1.165f * 30;
+        mapStep += LAVA_LENGTH * LAVA_FRAGMENTS;
 
         gameObject = Resources.Load<GameObject>(getMapPrefab(MAP_NAME.TUNNEL));
         tunnel = new MapElement[4];
@@ -75,7 +75,7 @@ public class BaseMapManager : BaseMap
         // full mapStep jump.
         for (int i = 0; i < tunnel.Length; i++)
             tunnel[i] = new Tunnel(this, 0, 0, gameObject);
-        mapStep += 3.40f * 4; //each one is 3.4
+        mapStep += TUNNEL_LENGTH * TUNNEL_FRAGMENTS; //each one is 3.4
 
         // Each of these adds to mapStep, so all must finish before any fragment moves.
         initBridge();
@@ -89,19 +89,19 @@ public class BaseMapManager : BaseMap
         bridge = new MapElement[4];
         for (int i = 0; i < bridge.Length; i++)
             bridge[i] = new Bridge(this, 0, 0, gameObject);
-        mapStep += 2.40f * 4;
+        mapStep += BRIDGE_LENGTH * BRIDGE_FRAGMENTS;
 
         gameObject = Resources.Load<GameObject>(getMapPrefab(MAP_NAME.BRIDGE_LEFT));
         bridgeLeft = new MapElement[2];
         for (int i = 0; i < bridgeLeft.Length; i++)
             bridgeLeft[i] = new BridgeLeft(this, 0, 0, gameObject);
-        mapStep += 1.85f * 2;
+        mapStep += BRIDGE_LEFT_LENGTH * BRIDGE_LEFT_FRAGMENTS;
 
         gameObject = Resources.Load<GameObject>(getMapPrefab(MAP_NAME.BRIDGE_RIGHT));
         bridgeRight = new MapElement[2];
         for (int i = 0; i < bridgeRight.Length; i++)
             bridgeRight[i] = new BridgeRight(this, 0, 0, gameObject);
-        mapStep += 1.85f * 2;
+        mapStep += BRIDGE_RIGHT_LENGTH * BRIDGE_RIGHT_FRAGMENTS;
     }
 
     private void initHighway()
@@ -110,19 +110,19 @@ public class BaseMapManager : BaseMap
         highway = new MapElement[4];
         for (int i = 0; i < highway.Length; i++)
             highway[i] = new Highway(this, 0, 0, gameObject);
-        mapStep += 1.15f * 4;
+        mapStep += HIGHWAY_LENGTH * HIGHWAY_FRAGMENTS;
 
         gameObject = Resources.Load<GameObject>(getMapPrefab(MAP_NAME.HIGHWAY_LEFT));
         highwayLeft = new MapElement[2];
         for (int i = 0; i < highwayLeft.Length; i++)
             highwayLeft[i] = new HighwayLeft(this, 0, 0, gameObject);
-        mapStep += 1.15f * 2;
+        mapStep += HIGHWAY_LENGTH * HIGHWAY_LEFT_FRAGMENTS;
 
         gameObject = Resources.Load<GameObject>(getMapPrefab(MAP_NAME.HIGHWAY_RIGHT));
         highwayRight = new MapElement[2];
         for (int i = 0; i < highwayRight.Length; i++)
             highwayRight[i] = new HighwayRight(this, 0, 0, gameObject);
-        mapStep += 1.15f * 2;
+        mapStep += HIGHWAY_LENGTH * HIGHWAY_RIGHT_FRAGMENTS;
     }
 
     private void initWindmill()
@@ -131,13 +131,13 @@ public class BaseMapManager : BaseMap
         windMill = new MapElement[6];
         for (int i = 0; i < windMill.Length; i++)
             windMill[i] = new Windmill(this, 0, 0, gameObject);
-        mapStep += 1.15f * 6;
+        mapStep += WINDMILL_LENGTH * WINDMILL_FRAGMENTS;
 
         gameObject = Resources.Load<GameObject>(getMapPrefab(MAP_NAME.WINDMILL_LEFT));
         windMillLeft = new MapElement[2];
         for (int i = 0; i < windMillLeft.Length; i++)
             windMillLeft[i] = new Windmill_Left(this, 0, 0, gameObject);
-        mapStep += 1.15f * 2;
+        mapStep += WINDMILL_LENGTH * WINDMILL_LEFT_FRAGMENTS;
     }
 
     /// <summary>
@@ -158,21 +158,21 @@ public class BaseMapManager : BaseMap
 
         // Only six slots are placed now. The remaining 24 are covered by the same instances
         // hopping ahead, so offset skips all 30.
-        offset += 1.16f * 30;
+        offset += BEACH_LENGTH * BEACH_FRAGMENTS;
         for (int i = 0; i < western.Length; i++)
         {
             western[i].setMapFragmentsPos(i * WESTERN_LENGTH + offset);
             western[i].numberMove = 0;
         }
 
-        offset += 1.16f * 30;
+        offset += WESTERN_LENGTH * WESTERN_FRAGMENTS;
         for (int i = 0; i < snow.Length; i++)
         {
             snow[i].setMapFragmentsPos(i * SNOW_LENGTH + offset);
             snow[i].numberMove = 0;
         }
 
-        offset += 1.16f * 30;
+        offset += SNOW_LENGTH * SNOW_FRAGMENTS;
 
         // Tunnels are single pieces that separate the themes.
         tunnel[0].setMapFragmentsPos(offset);
@@ -185,7 +185,7 @@ public class BaseMapManager : BaseMap
             lava[i].numberMove = 0;
         }
 
-        offset += 1.165f * 30;
+        offset += LAVA_LENGTH * LAVA_FRAGMENTS;
 
         tunnel[1].setMapFragmentsPos(offset);
         tunnel[1].numberMove = 0;
@@ -261,7 +261,7 @@ public class BaseMapManager : BaseMap
 
         bridgeRight[0].setMapFragmentsPos(offset);
         bridgeRight[0].numberMove = 0;
-        offset += BRIDGE_LEFT_LENGTH;
+        offset += BRIDGE_RIGHT_LENGTH;
 
         bridge[2].setMapFragmentsPos(offset);
         bridge[2].numberMove = 0;
@@ -277,7 +277,7 @@ public class BaseMapManager : BaseMap
 
         bridgeRight[1].setMapFragmentsPos(offset);
         bridgeRight[1].numberMove = 0;
-        offset += BRIDGE_LEFT_LENGTH;
+        offset += BRIDGE_RIGHT_LENGTH;
     }
 
     /// <summary>

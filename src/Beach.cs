@@ -8,7 +8,7 @@ public class Beach : MapElement
     /// </summary>
     public Beach(BaseMapManager baseMapManager, int numberFragments, int maxMove, GameObject gameObject) : base(baseMapManager, numberFragments, maxMove, gameObject)
     {
-        length = 1.16f;
+        length = BaseMap.BEACH_LENGTH;
         moveVector = new Vector3(0.00f, 0.00f, numberFragments * length);
         mapElement.transform.position = new Vector3(-0.03f, -0.02f, 0.00f);
     }

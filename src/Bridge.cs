@@ -7,7 +7,7 @@ public class Bridge : MapElement
     /// </summary>
     public Bridge(BaseMapManager baseMapManager, int numberFragments, int maxMove, GameObject gameObject) : base(baseMapManager, numberFragments, maxMove, gameObject)
     {
-        length = 2.4f;
+        length = BaseMap.BRIDGE_LENGTH;
         moveVector = new Vector3(0.00f, 0.00f, numberFragments * length);
         mapElement.transform.position = new Vector3(-0.03f, -0.02f, 0.00f);
     }

@@ -7,7 +7,7 @@ public class HighwayLeft : MapElement
     /// </summary>
     public HighwayLeft(BaseMapManager baseMapManager, int numberFragments, int maxMove, GameObject gameObject) : base(baseMapManager, numberFragments, maxMove, gameObject)
     {
-        length = 1.15f;
+        length = BaseMap.HIGHWAY_LENGTH;
         moveVector = new Vector3(0.00f, 0.00f, numberFragments * length);
         mapElement.transform.position = new Vector3(-0.03f, -0.02f, 0.00f);
     }

@@ -7,7 +7,7 @@ public class Lava : MapElement
     /// </summary>
     public Lava(BaseMapManager baseMapManager, int numberFragments, int maxMove, GameObject gameObject) : base(baseMapManager, numberFragments, maxMove, gameObject)
     {
-        length = 1.165f;
+        length = BaseMap.LAVA_LENGTH;
         moveVector = new Vector3(0.00f, 0.00f, numberFragments * length);
         mapElement.transform.position = new Vector3(0.02f, 0.215f, 0.00f);
     }

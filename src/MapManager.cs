@@ -8,7 +8,7 @@ public class MapManager : BaseMapManager {
 
 	  void FixedUpdate(){
 		// Wraps the index into 0..147 for non-negative values, e.g. 150 gives 2.
-		mapIndex = currentMapIndex % 148;
+		mapIndex = currentMapIndex % TOTAL_FRAGMENTS;
 
 		// Runs each physics step, so every section group advances at the fixed-step rate.
 		for(i=0;i<beach.Length; i++){

@@ -7,7 +7,7 @@ public class Snow : MapElement
     /// </summary>
     public Snow(BaseMapManager baseMapManager, int numberFragments, int maxMove, GameObject gameObject) : base(baseMapManager, numberFragments, maxMove, gameObject)
     {
-        length = 1.16f;
+        length = BaseMap.SNOW_LENGTH;
         moveVector = new Vector3(0.00f, 0.00f, numberFragments * length);
         mapElement.transform.position = new Vector3(0.05f, 0.045f, 0.00f);
     }

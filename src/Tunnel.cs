@@ -7,7 +7,7 @@ public class Tunnel : MapElement
     /// </summary>
     public Tunnel(BaseMapManager baseMapManager, int numberFragments, int maxMove, GameObject gameObject) : base(baseMapManager, numberFragments, maxMove, gameObject)
     {
-        length = 3.4f;
+        length = BaseMap.TUNNEL_LENGTH;
         moveVector = new Vector3(0.00f, 0.00f, numberFragments * length);
         mapElement.transform.position = new Vector3(-0.01f, -0.01f, 0.00f);
     }

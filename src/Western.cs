@@ -7,7 +7,7 @@ public class Western : MapElement
     /// </summary>
     public Western(BaseMapManager baseMapManager, int numberFragments, int maxMove, GameObject gameObject) : base(baseMapManager, numberFragments, maxMove, gameObject)
     {
-        length = 1.16f;
+        length = BaseMap.WESTERN_LENGTH;
         moveVector = new Vector3(0.00f, 0.00f, numberFragments * length);
         mapElement.transform.position = new Vector3(-0.01f, -0.0241f, -0.04f);
     }

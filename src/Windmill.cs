@@ -4,7 +4,7 @@ public class Windmill : MapElement
 {
     public Windmill(BaseMapManager baseMapManager, int numberFragments, int maxMove, GameObject gameObject) : base(baseMapManager, numberFragments, maxMove, gameObject)
     {
-        length = 1.15f;
+        length = BaseMap.WINDMILL_LENGTH;
         moveVector = new Vector3(0.00f, 0.00f, numberFragments * length);
         mapElement.transform.position = new Vector3(0.03f, 0.005f, 0.00f);
     }
