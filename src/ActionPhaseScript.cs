@@ -278,7 +278,7 @@ public class ActionPhaseScript : MonoBehaviour {
 		// draws are opaque.
 		GUI.color = new Color(1, 1, 1, color);
 		GUI.DrawTexture(new Rect(20, 958, lightPolice.width, lightPolice.height), lightPolice);
-		GUI.color = new Color(1, 1 ,1 ,1);
+		GUI.color = Color.white;
 		
 		// Draw select color
 		GUI.DrawTexture(new Rect(49, 1097, 171, 145), colorCar);

@@ -395,7 +395,7 @@ public class CarController : BaseCarController
     public void resetPlayerCar()
     {
         // Every respawn uses this fixed position.
-        Vector3 reset = new Vector3(0, 0, 0);
+        Vector3 reset = Vector3.zero;
         reset.x = 0;
         reset.y = 0.01F;
         reset.z = -0.45F;

@@ -92,7 +92,7 @@ public class CarManager : MonoBehaviour
         playerCar.name = "Player";
         carController = playerCar.AddComponent<CarController>();
         carController.initPlayerCar();
-        Vector3 position = new Vector3(0,0,0);
+        Vector3 position = Vector3.zero;
         position.x = 0;
         //change height to fit the ground
         position.y = 0.01f;
@@ -114,7 +114,7 @@ public class CarManager : MonoBehaviour
             return playerCar.transform.position;
         }
         else{
-            return new Vector3(0,0,0);
+            return Vector3.zero;
         }
     }
     

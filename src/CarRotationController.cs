@@ -123,9 +123,9 @@ public class CarRotationController
     /// setting on and 3 seconds since the last one.
     /// </summary>
     private void checkRange(){
-        if(car.transform.position.x < -0.1f){
+        if(car.transform.position.x < BaseMap.LEFT_EDGE){
             Vector3 position = car.transform.position;
-            position.x = -0.1f;
+            position.x = BaseMap.LEFT_EDGE;
             car.transform.position = position;
             carController.game.soundController.playCrashObstacle();
             if(Time.timeSinceLevelLoad - lastVibrate > 3 && carController.game.settings.IsVibrateOn){
@@ -133,9 +133,9 @@ public class CarRotationController
                 lastVibrate = Time.timeSinceLevelLoad;
             }
         }
-        else if(car.transform.position.x > 0.1f){
+        else if(car.transform.position.x > BaseMap.RIGHT_EDGE){
             Vector3 position = car.transform.position;
-            position.x = 0.1f;
+            position.x = BaseMap.RIGHT_EDGE;
             car.transform.position = position;
             carController.game.soundController.playCrashObstacle();
             if(Time.timeSinceLevelLoad - lastVibrate > 3 && carController.game.settings.IsVibrateOn){

@@ -88,14 +88,14 @@ public class EnemyCarController : BaseEnemyCarController
         {
             if (transform.position.x < 0)
             {
-                if (transform.position.x > -0.1f)
+                if (transform.position.x > BaseMap.LEFT_EDGE)
                 {
                     transform.position -= avoidVector;
                 }
             }
             else
             {
-                if (transform.position.x < 0.1f)
+                if (transform.position.x < BaseMap.RIGHT_EDGE)
                 {
                     transform.position += avoidVector;
                 }

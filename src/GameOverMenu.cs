@@ -41,7 +41,7 @@ public class GameOverMenu
         // it is set back to opaque before the other textures.
         GUI.color = new Color32(255,255,255,220);
         GUI.DrawTexture(background, menuRenderer.frameBackground);
-        GUI.color = new Color32(255,255,255,255);
+        GUI.color = Color.white;
         GUI.DrawTexture(gameOverTextPos, menuRenderer.gameOverText);
         GUI.DrawTexture(gameOverFramePos, menuRenderer.gameOverFrame);
         GUI.skin.label.fontSize = 30;        

@@ -165,7 +165,7 @@ public class PauseMenu
         // frame so later drawing is not translucent.
         GUI.color = new Color32(255, 255, 255, 220);
         GUI.DrawTexture(background, menuRenderer.frameBackground);
-        GUI.color = new Color32(255, 255, 255, 255);
+        GUI.color = Color.white;
         GUI.DrawTexture(frame, menuRenderer.pauseFrame);
         if (!isOptionMenu)
         {
