@@ -79,12 +79,12 @@ public class ActionPhaseScript : MonoBehaviour {
 		// an earlier visit. It is destroyed only when leaving for the main menu or the race.
 		if(GameObject.Find("BackgroundMusic_Garage(Clone)") == null)
 		{
-			soundTrack = (GameObject)(Instantiate((GameObject)Resources.Load(BaseSoundController.getBackgroundMusicPrefab(BaseSoundController.BACKGROUND_MUSIC.GARAGE))));
+			soundTrack = (GameObject)Instantiate(Resources.Load(BaseSoundController.getBackgroundMusicPrefab(BaseSoundController.BACKGROUND_MUSIC.GARAGE)));
 		}
 		
-		changeStatsSound = (GameObject)(Instantiate((GameObject)Resources.Load("Prefabs/Sounds/Bar_Loading")));
-		buySound = (GameObject)(Instantiate((GameObject)Resources.Load("Prefabs/Sounds/Buy_Item")));
-		clickSound = (GameObject)(Instantiate((GameObject)Resources.Load("Prefabs/Sounds/Click")));
+		changeStatsSound = (GameObject)Instantiate(Resources.Load("Prefabs/Sounds/Bar_Loading"));
+		buySound = (GameObject)Instantiate(Resources.Load("Prefabs/Sounds/Buy_Item"));
+		clickSound = (GameObject)Instantiate(Resources.Load("Prefabs/Sounds/Click"));
 		
 		
 		confirmRect = new Rect(110,500, 500, 200);
@@ -133,7 +133,7 @@ public class ActionPhaseScript : MonoBehaviour {
 	void Start () {
 		// Restarts music that already exists but was stopped.
 		if(GameObject.Find("BackgroundMusic_Garage(Clone)")!=null && !GameObject.Find("BackgroundMusic_Garage(Clone)").audio.isPlaying)
-			GameObject.Find("BackgroundMusic_Garage(Clone)").audio.audio.Play();
+			GameObject.Find("BackgroundMusic_Garage(Clone)").audio.Play();
 		
 		btnMission = Resources.Load("Furious Racing/Menu/Showroom/Mission") as Texture;
 		coinsAbout = Resources.Load("Furious Racing/Menu/Showroom/Coins Abouts") as Texture;
@@ -204,13 +204,13 @@ public class ActionPhaseScript : MonoBehaviour {
 		// RotateAroundPivot changes GUI.matrix, so the matrix is saved and restored to keep later
 		// draws unrotated. The two rings turn opposite ways around the cup's centre.
 		matrixBackup = GUI.matrix;
-		GUIUtility.RotateAroundPivot((float)rotationAngle, new Vector2(360f, 283.5f));
+		GUIUtility.RotateAroundPivot(rotationAngle, new Vector2(360f, 283.5f));
 		GUI.DrawTexture(new Rect(360f - rotale1.width / 2f, 195, rotale1.width, rotale1.height), rotale1);
 		GUI.DrawTexture(new Rect(360f - rotale1.width / 2f, 195, rotale3.width, rotale3.height), rotale3);
 		GUI.matrix = matrixBackup;
 		
 		matrixBackup = GUI.matrix;
-		GUIUtility.RotateAroundPivot((float)(-rotationAngle), new Vector2(360f, 283.5f));
+		GUIUtility.RotateAroundPivot(-rotationAngle, new Vector2(360f, 283.5f));
 		GUI.DrawTexture(new Rect(360f - rotale1.width / 2f, 195, rotale2.width, rotale2.height), rotale2);
 		GUI.matrix = matrixBackup;
 		GUI.DrawTexture(new Rect(360f - cup.width / 2f, 283.5f - cup.height / 2f, cup.width, cup.height), cup);
@@ -517,7 +517,7 @@ public class ActionPhaseScript : MonoBehaviour {
 				}
 				else if(touchPosOnGUI.x >= 49 && 
 						touchPosOnGUI.x <= 49 + 171 && 
-						touchPosOnGUI.y >= 1097 & 
+						touchPosOnGUI.y >= 1097 && 
 						touchPosOnGUI.y <= 1097+145)
 				{
 					

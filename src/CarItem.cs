@@ -36,7 +36,7 @@ public class CarItem : BaseItem {
     {
         if (Time.time - lastUseWhistle < WHISTLE_TIME)
         {
-            return false; ;
+            return false;
         }
         else
         {

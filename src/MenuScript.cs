@@ -144,14 +144,14 @@ public class MenuScript : MonoBehaviour
 		// Textures are drawn in order, so later ones cover earlier ones. The light sweep sits
 		// under the top background.
 		GUI.DrawTexture (new Rect (0, 0, mainBG.width, mainBG.height), mainBG);
-		GUI.DrawTexture (new Rect (moveLight, 94, (float)lightEffect.width, (float)lightEffect.height), lightEffect);
-		GUI.DrawTexture (new Rect (0, 94, (float)topBG.width, (float)topBG.height), topBG);
-		GUI.DrawTexture (new Rect (moveInfo, 774, (float)btnInfo.width, (float)btnInfo.height), btnInfo);
-		GUI.DrawTexture (new Rect (moveShare, 854, (float)btnShare.width, (float)btnShare.height), btnShare);
-		GUI.DrawTexture (new Rect (moveVol, 934, (float)btnVol.width, (float)btnVol.height), btnVol);
-		GUI.DrawTexture (new Rect (moveDownload, 1014, (float)btnDownload.width, (float)btnDownload.height), btnDownload);
-		GUI.DrawTexture (new Rect (240, 1170, (float)btnPlay.width, (float)btnPlay.height), btnPlay);
-		GUI.DrawTexture (new Rect (0, 1090, (float)btnSetting.width, (float)btnSetting.height), btnSetting);
+		GUI.DrawTexture (new Rect (moveLight, 94, lightEffect.width, lightEffect.height), lightEffect);
+		GUI.DrawTexture (new Rect (0, 94, topBG.width, topBG.height), topBG);
+		GUI.DrawTexture (new Rect (moveInfo, 774, btnInfo.width, btnInfo.height), btnInfo);
+		GUI.DrawTexture (new Rect (moveShare, 854, btnShare.width, btnShare.height), btnShare);
+		GUI.DrawTexture (new Rect (moveVol, 934, btnVol.width, btnVol.height), btnVol);
+		GUI.DrawTexture (new Rect (moveDownload, 1014, btnDownload.width, btnDownload.height), btnDownload);
+		GUI.DrawTexture (new Rect (240, 1170, btnPlay.width, btnPlay.height), btnPlay);
+		GUI.DrawTexture (new Rect (0, 1090, btnSetting.width, btnSetting.height), btnSetting);
 		
 		// One degree per OnGUI call. OnGUI can run several times per frame, so the spin speed
 		// follows the number of GUI events.
@@ -162,7 +162,7 @@ public class MenuScript : MonoBehaviour
 		// The pivot is the circle's centre.
 		Matrix4x4 oldGUI = GUI.matrix;
 		GUIUtility.RotateAroundPivot (rotationAngle, new Vector2 (25.4f + circle.width / 2f, 1081f + circle.height / 2f));
-		GUI.DrawTexture (new Rect (25.4f, 1081f, (float)circle.width, (float)circle.height), circle);
+		GUI.DrawTexture (new Rect (25.4f, 1081f, circle.width, circle.height), circle);
 		GUI.matrix = oldGUI;
 		
 		GUI.skin.font = customFont;
@@ -170,10 +170,10 @@ public class MenuScript : MonoBehaviour
 		if (displaySetting) {
 			// The touch bands in Update (x 153–567) match a 414-wide texture centred this way:
 			// (720 - 414) / 2 = 153.
-			GUI.DrawTexture (new Rect ((720 - settingBG.width) / 2, 270, (float)settingBG.width, (float)settingBG.height), settingBG);
-			GUI.DrawTexture (new Rect ((720 - sound.width) / 2, 500, (float)sound.width, (float)sound.height), sound);
-			GUI.DrawTexture (new Rect ((720 - vibrate.width) / 2, 600, (float)vibrate.width, (float)vibrate.height), vibrate);
-			GUI.DrawTexture (new Rect ((720 - back.width) / 2, 700, (float)back.width, (float)back.height), back);
+			GUI.DrawTexture (new Rect ((720 - settingBG.width) / 2, 270, settingBG.width, settingBG.height), settingBG);
+			GUI.DrawTexture (new Rect ((720 - sound.width) / 2, 500, sound.width, sound.height), sound);
+			GUI.DrawTexture (new Rect ((720 - vibrate.width) / 2, 600, vibrate.width, vibrate.height), vibrate);
+			GUI.DrawTexture (new Rect ((720 - back.width) / 2, 700, back.width, back.height), back);
 		}
 		
 		if (disPlayInfo) {
