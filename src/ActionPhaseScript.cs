@@ -15,7 +15,7 @@ public class ActionPhaseScript : MonoBehaviour {
 	private Texture carNameBG;
 	
 	private float color;
-	private float con = 0.01f;
+	private float colorStep = 0.01f;
 	
 	private Texture addLightPolice;
 	private Texture lightPolice;
@@ -66,8 +66,8 @@ public class ActionPhaseScript : MonoBehaviour {
 	private Settings setting;
 	public Font customFont;
 	Rect confirmRect;
-	private string coinsss = string.Empty;
-	private string tien=string.Empty;
+	private string labelText = string.Empty;
+	private string priceLabel=string.Empty;
 	
 	
 	void Awake() 
@@ -218,7 +218,7 @@ public class ActionPhaseScript : MonoBehaviour {
 		// Draw Arrow buttons
 		GUI.DrawTexture(new Rect(630, 680, arrow.width, arrow.height), arrow);
 		
-		if(!checkCarLock())
+		if(!checkCarUnlocked())
 		{
 			// The car cannot be driven yet. Its price is index * 1000 coins, so the lock image
 			// shows while the player cannot afford it (car 3 with 2500 coins) and the buy image
@@ -290,81 +290,81 @@ public class ActionPhaseScript : MonoBehaviour {
 		// show as they are.
 		if(userProfile.Coin < 10)
 		{
-			coinsss = "000000";
+			labelText = "000000";
 		}
 		else if(userProfile.Coin < 100)
 		{
-			coinsss = "00000";
+			labelText = "00000";
 		}
 		else if(userProfile.Coin < 1000)
 		{
-			coinsss = "0000";
+			labelText = "0000";
 		}
 		else if(userProfile.Coin < 10000)
 		{
-			coinsss = "000";
+			labelText = "000";
 		}
 		else if(userProfile.Coin < 100000)
 		{
-			coinsss = "00";
+			labelText = "00";
 		}
 		else if(userProfile.Coin < 1000000)
 		{
-			coinsss = "0";
+			labelText = "0";
 		}
 		else
 		{
-			coinsss = string.Empty;
+			labelText = string.Empty;
 		}
-		GUI.Label(new Rect(510, 248, 220, 100), coinsss + userProfile.Coin);
+		GUI.Label(new Rect(510, 248, 220, 100), labelText + userProfile.Coin);
 		GUI.skin.label.fontSize = 24;
 		// Pads whistles to three digits: 7 becomes 007.
 		if(userProfile.NumberWhistle < 10)
 		{
-			coinsss = "00";
+			labelText = "00";
 		}
 		else if(userProfile.NumberWhistle < 100)
 		{
-			coinsss = "0";
+			labelText = "0";
 		}
 		else
 		{
-			coinsss = string.Empty;
+			labelText = string.Empty;
 		}
-		GUI.Label(new Rect(90, 919, 100, 100), coinsss + userProfile.NumberWhistle);
+		GUI.Label(new Rect(90, 919, 100, 100), labelText + userProfile.NumberWhistle);
 		
 		switch(index)
 		{
 		case 0:
-			coinsss = "FERRARI F430";
+			labelText = "FERRARI F430";
 			break;
 		case 1:
-			coinsss = "CORVETTE XV1";
+			labelText = "CORVETTE XV1";
 			break;
 		case 2:
-			coinsss = "FERRARI.P.ROSSO";
+			labelText = "FERRARI.P.ROSSO";
 			break;
 		case 3:
-			coinsss = "BUGATTI VEYRON";
+			labelText = "BUGATTI VEYRON";
 			break;
 		case 4:
-			coinsss = "CORVETTE XV2";
+			labelText = "CORVETTE XV2";
 			break;
 		case 5:
-			coinsss = "HUMMER";
+			labelText = "HUMMER";
 			break;
 		default:
-			coinsss = string.Empty;
+			labelText = string.Empty;
 			break;
 		}
 		
-		GUI.Label(new Rect(310, 970, 400, 100), coinsss);
+		GUI.Label(new Rect(310, 970, 400, 100), labelText);
 		
 		
 		GUI.color = Color.yellow;
 		GUI.skin.label.fontSize = 40;
 		
-		GUI.Label ( new Rect( 380, 920, 400, 100 ), tien );
+		GUI.Label ( new Rect( 380, 920, 400, 100 ), priceLabel );
 		
 		GUI.skin.label.fontSize = 20;
 
@@ -375,11 +375,11 @@ public class ActionPhaseScript : MonoBehaviour {
 	{
 		// Pulses the police-light alpha between about 0 and 1. Once the first slow 0.01 climb
 		// passes 1, it steps 0.05 per frame and can overshoot each bound by one step.
-		color += con;
+		color += colorStep;
 		if( color <= 0)
-			con = 0.05f;
+			colorStep = 0.05f;
 		else if( color > 1)	
-			con = -0.05f;
+			colorStep = -0.05f;
 				
 		if(Input.GetKeyUp(KeyCode.Escape))
 		{
@@ -393,7 +393,7 @@ public class ActionPhaseScript : MonoBehaviour {
 			chooseCar(1);
 		else if(Input.GetKeyUp(KeyCode.Space))
 		{
-			if(checkCarLock())
+			if(checkCarUnlocked())
 			{
 				GameData.selectedCar = carID[index];
 				RotationWheel.isRotaleWheel = true;
@@ -462,7 +462,7 @@ public class ActionPhaseScript : MonoBehaviour {
 					
 					buttonID = 2;
 					// Only records the car and stops the garage music; the scene loads on release.
-					if(checkCarLock())
+					if(checkCarUnlocked())
 					{
 						GameData.selectedCar = carID[index];
 						Destroy(GameObject.Find("BackgroundMusic_Garage(Clone)"));
@@ -538,7 +538,7 @@ public class ActionPhaseScript : MonoBehaviour {
 					}
 					changeColorCar();
 				}
-				else if( !checkCarLock())
+				else if( !checkCarUnlocked())
 				{
 					// Any touch that misses the other buttons while the car is locked shows the
 					// pressed buy image. Only a touch inside the buy rect sets buttonID 5 and buys
@@ -568,7 +568,7 @@ public class ActionPhaseScript : MonoBehaviour {
 					break;
 				case 2:
 					btnPlay = Resources.Load("Furious Racing/Menu/Showroom/Play") as Texture;
-					if(checkCarLock())
+					if(checkCarUnlocked())
 					{
 						RotationWheel.isRotaleWheel = true;
 						Application.LoadLevel("LoadingScene");
@@ -652,60 +652,60 @@ public class ActionPhaseScript : MonoBehaviour {
 		
 		switch(index)
 		{
-		// tien holds the price label for a car not yet owned; it is empty for the first car and
+		// priceLabel holds the price of a car not yet owned; it is empty for the first car and
 		// for owned cars.
 		case 1:
 			if(userProfile.IsCarNewUnlocked)
 			{
-				tien = string.Empty;
+				priceLabel = string.Empty;
 			}
 			else
 			{
-				tien = "   1000 GOLD";
+				priceLabel = "   1000 GOLD";
 			}
 			break;
 		case 2:
 			if(userProfile.IsRossoUnlocked)
 			{
-				tien = string.Empty;
+				priceLabel = string.Empty;
 			}
 			else
 			{
-				tien = "   2000 GOLD";
+				priceLabel = "   2000 GOLD";
 			}
 			break;
 		case 3:
 			if(userProfile.IsVeyronUnlocked)
 			{
-				tien = string.Empty;
+				priceLabel = string.Empty;
 			}
 			else
 			{
-				tien = "   3000 GOLD";
+				priceLabel = "   3000 GOLD";
 			}
 			break;
 		case 4:
 			if(userProfile.IsCorvetteUnlocked)
 			{
-				tien = string.Empty;
+				priceLabel = string.Empty;
 			}
 			else
 			{
-				tien = "   4000 GOLD";
+				priceLabel = "   4000 GOLD";
 			}
 			break;
 		case 5:
 			if(userProfile.IsHummerUnlocked)
 			{
-				tien = string.Empty;
+				priceLabel = string.Empty;
 			}
 			else
 			{
-				tien = "   5000 GOLD";
+				priceLabel = "   5000 GOLD";
 			}
 			break;
 		default:
-			tien = string.Empty;
+			priceLabel = string.Empty;
 			break;
 		}
 	}
@@ -825,40 +825,40 @@ public class ActionPhaseScript : MonoBehaviour {
 	/// their profile unlock flag is set. The Play button, the Space key and the buy path all read
 	/// it that way.
 	/// </summary>
-	bool checkCarLock()
+	bool checkCarUnlocked()
 	{
-		bool isCarLock = false;
+		bool isCarUnlocked = false;
 		
 		switch(index)
 		{
 		case 0 : 
-			isCarLock = true;
+			isCarUnlocked = true;
 			break;
 		case 1 :
-			isCarLock = userProfile.IsCarNewUnlocked;
+			isCarUnlocked = userProfile.IsCarNewUnlocked;
 			break;
 		case 2 :
-			isCarLock = userProfile.IsRossoUnlocked;
+			isCarUnlocked = userProfile.IsRossoUnlocked;
 			break;
 		case 3 :
-			isCarLock = userProfile.IsVeyronUnlocked;
+			isCarUnlocked = userProfile.IsVeyronUnlocked;
 			break;
 		case 4 :
-			isCarLock = userProfile.IsCorvetteUnlocked;
+			isCarUnlocked = userProfile.IsCorvetteUnlocked;
 			break;
 		case 5 : 
-			isCarLock = userProfile.IsHummerUnlocked;
+			isCarUnlocked = userProfile.IsHummerUnlocked;
 			break;
 		default :
-			isCarLock = false;
+			isCarUnlocked = false;
 			break;
 		}
 		
-		return isCarLock;
+		return isCarUnlocked;
 	}
 	
 	/// <summary>
-	/// The price is 1000 coins per index step, matching the tien label and the lock test in OnGUI.
+	/// The price is 1000 coins per index step, matching priceLabel and the lock test in OnGUI.
 	/// With too few coins nothing is unlocked and the alert opens; the profile is saved in both
 	/// cases.
 	/// </summary>
@@ -891,7 +891,7 @@ public class ActionPhaseScript : MonoBehaviour {
 				default :
 					break;
 			}
-			tien = string.Empty;
+			priceLabel = string.Empty;
 		}
 		else
 		{

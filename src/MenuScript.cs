@@ -50,7 +50,7 @@ public class MenuScript : MonoBehaviour
 	private Texture sound;
 	private Texture vibrate;
 	public Font customFont;
-	bool disPlayInfo;
+	bool displayInfo;
 	bool displaySetting;
 	bool displayConfirmQuit;
 	Rect guiRect;
@@ -176,7 +176,7 @@ public class MenuScript : MonoBehaviour
 			GUI.DrawTexture (new Rect ((720 - back.width) / 2, 700, back.width, back.height), back);
 		}
 		
-		if (disPlayInfo) {
+		if (displayInfo) {
 			// Window IDs 0 and 1 must match the FocusWindow calls inside the window functions.
 			guiRect = GUI.Window (0, guiRect, WindowFunction, "");	
 						
@@ -204,7 +204,7 @@ public class MenuScript : MonoBehaviour
 		// The back key closes the panels, asks to quit and forces the side buttons to slide out.
 		if (Input.GetKeyUp (KeyCode.Escape)) {
 			displaySetting = false;
-			disPlayInfo = false;
+			displayInfo = false;
 			displayConfirmQuit = true;
 
 			if (moveSpeed > 0) {
@@ -246,7 +246,7 @@ public class MenuScript : MonoBehaviour
 					// Reversing the direction toggles the side buttons in or out, and any open
 					// panel closes.
 					moveSpeed = -moveSpeed;
-					disPlayInfo = false;
+					displayInfo = false;
 					displaySetting = false;
 					toggleMenuSound.audio.Stop ();
 					toggleMenuSound.audio.Play ();
@@ -292,12 +292,12 @@ public class MenuScript : MonoBehaviour
 					btnVol = Resources.Load<Texture> ("Furious Racing/Menu/Top menu/Volume");
 					// Ignored while the buttons are hidden or sliding out, or while any panel is
 					// open.
-					if (moveSpeed < 0 || displayConfirmQuit || disPlayInfo || displaySetting) {
+					if (moveSpeed < 0 || displayConfirmQuit || displayInfo || displaySetting) {
 						
 						break;
 					} else {
 						displaySetting = true;
-						disPlayInfo = false;
+						displayInfo = false;
 						clickSound.audio.Stop ();
 						clickSound.audio.Play ();
 					}
@@ -305,10 +305,10 @@ public class MenuScript : MonoBehaviour
 				case 2:
 					btnInfo = Resources.Load<Texture> ("Furious Racing/Menu/Top menu/Info");
 					// Opens the credits window under the same conditions as the Volume button.
-					if (moveSpeed < 0 || displayConfirmQuit || disPlayInfo || displaySetting) {
+					if (moveSpeed < 0 || displayConfirmQuit || displayInfo || displaySetting) {
 						break;
 					}
-					disPlayInfo = true;
+					displayInfo = true;
 					displaySetting = false;
 					clickSound.audio.Stop ();
 					clickSound.audio.Play ();
@@ -321,7 +321,7 @@ public class MenuScript : MonoBehaviour
 					break;
 				case 5:
 					displaySetting = false;
-					disPlayInfo = false;
+					displayInfo = false;
 					displayConfirmQuit = false;
 					btnPlay = Resources.Load<Texture> ("Furious Racing/Menu/Top menu/Play");
 					// Expects an object named Admob with an AdmobControl in the scene.
@@ -433,7 +433,7 @@ public class MenuScript : MonoBehaviour
 		buttonStyle.fontSize = 20;
 		if (GUI.Button (new Rect (190, 455, 120, 60), "CLOSE", buttonStyle)) {
 
-			disPlayInfo = false;
+			displayInfo = false;
 			
 		}
 	}

@@ -17,7 +17,7 @@ public class MissionScript : MonoBehaviour
 	private static MissionManager missionManager = null;
 	private MissionDescription description = null;
 	
-	private string coinsss = string.Empty;
+	private string labelText = string.Empty;
 	
 	void Awake()
 	{
@@ -73,17 +73,17 @@ public class MissionScript : MonoBehaviour
 		
 		GUI.skin.font = customFont;
 		// Pads the count to seven digits, e.g. 42 gives "0000042".
-		if(userProfile.Coin<10) coinsss = "000000";
-		else if(userProfile.Coin<100) coinsss = "00000";
-		else if(userProfile.Coin<1000) coinsss = "0000";
-		else if(userProfile.Coin<10000) coinsss = "000";
-		else if(userProfile.Coin<100000) coinsss = "00";
-		else if(userProfile.Coin<1000000) coinsss = "0";
-		else if(userProfile.Coin<10000000) coinsss = string.Empty;
+		if(userProfile.Coin<10) labelText = "000000";
+		else if(userProfile.Coin<100) labelText = "00000";
+		else if(userProfile.Coin<1000) labelText = "0000";
+		else if(userProfile.Coin<10000) labelText = "000";
+		else if(userProfile.Coin<100000) labelText = "00";
+		else if(userProfile.Coin<1000000) labelText = "0";
+		else if(userProfile.Coin<10000000) labelText = string.Empty;
 		
 		// The size is set on the shared skin, so it must be set before each label group.
 		GUI.skin.label.fontSize = 26;
-		GUI.Label(new Rect(550, 41, 220, 100), coinsss + userProfile.Coin.ToString());
+		GUI.Label(new Rect(550, 41, 220, 100), labelText + userProfile.Coin.ToString());
 		GUI.skin.label.fontSize = 40;
 		
 		GUI.Label(new Rect(120, 365, 470, 100), description.getSubMis1());
@@ -100,17 +100,17 @@ public class MissionScript : MonoBehaviour
 	class ClickProcess : ClickListener
 	{
 		private int id = 0;
-		private MissionDescription mm;
+		private MissionDescription description;
 		
 		public ClickProcess (int id)
 		{
 			this.id = id;
 		}
 		
-		public ClickProcess (int id, MissionDescription m)
+		public ClickProcess (int id, MissionDescription description)
 		{
 			this.id = id;
-			mm = m;
+			this.description = description;
 		}
 		
 		public override void onClick ()
@@ -125,7 +125,7 @@ public class MissionScript : MonoBehaviour
 					// Refreshing after the reward makes the text show userProfile.Mission as it
 					// stands after getReward.
 					missionManager.getReward();
-					mm.refreshMission(userProfile.Mission);
+					description.refreshMission(userProfile.Mission);
 					break;
 				default:
 					break;
