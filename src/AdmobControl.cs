@@ -11,7 +11,7 @@ public class AdmobControl : MonoBehaviour
     public BannerView bannerView;
     public InterstitialAd interstitial;
 
-    bool checkad;
+    bool isAdShown;
     // Use this for initialization
     void Start()
     {

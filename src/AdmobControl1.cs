@@ -11,7 +11,7 @@ public class AdmobControl1 : MonoBehaviour
     public BannerView bannerView;
     public InterstitialAd interstitial;
 
-    bool checkad;
+    bool isAdShown;
     float time;
     // Use this for initialization
     void Start()
@@ -32,12 +32,12 @@ public class AdmobControl1 : MonoBehaviour
         time += Time.deltaTime;
         if (time > 7)
         {
-            // checkad limits the ad to one showing, since Update keeps running until the level
+            // isAdShown limits the ad to one showing, since Update keeps running until the level
             // changes.
-            if (!checkad && interstitial != null && interstitial.IsLoaded())
+            if (!isAdShown && interstitial != null && interstitial.IsLoaded())
             {
                 interstitial.Show();
-                checkad = true;
+                isAdShown = true;
                 // Find only sees active objects, so loading-screen must still be active at this
                 // point.
                 GameObject.Find("loading-screen").SetActive(false);

@@ -56,7 +56,7 @@ public class GameOverMenu
         GUI.skin.label.fontSize = 20;
     }
 
-    public void render2(){
+    public void renderButtons(){
         restart.draw();
         exit.draw();
     }  

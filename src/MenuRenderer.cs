@@ -52,11 +52,11 @@ public class MenuRenderer : MonoBehaviour
     PlayButtonRenderer playButtonRenderer;
     InfoRenderer infoRenderer;
 
-    private bool check;
-    private float time_ad;
-    private float time_thua;
-    private bool check_ad;
-    private bool check_thua;
+    private bool isAdShown;
+    private float adWaitTime;
+    private float gameOverWaitTime;
+    private bool isAdWaiting;
+    private bool isGameOverWaiting;
     public CarController carController = null;
     public Game game = null;
 
@@ -64,11 +64,11 @@ public class MenuRenderer : MonoBehaviour
 
     void Start()
     {
-        time_ad = 0;
-        time_thua = 0;
-        check_ad = false;
-        check_thua = false;
-        check = false;
+        adWaitTime = 0;
+        gameOverWaitTime = 0;
+        isAdWaiting = false;
+        isGameOverWaiting = false;
+        isAdShown = false;
         //Init all GUI components
         carController = (CarController)GameObject.Find("Player").GetComponent("CarController");
         playButtonRenderer = new PlayButtonRenderer(this);
@@ -83,22 +83,22 @@ public class MenuRenderer : MonoBehaviour
 
     void OnGUI()
     {
-        // During GAME_OVER check_ad is re-armed every pass, so the ad is tried once time_ad passes
-        // 1 s and retried while it is not loaded; check stops a second show.
-        if(check_ad == true)
+        // During GAME_OVER isAdWaiting is re-armed every pass, so the ad is tried once adWaitTime
+        // passes 1 s and retried while it is not loaded; isAdShown stops a second show.
+        if(isAdWaiting == true)
         {
-            time_ad += Time.deltaTime;
-            if(time_ad > 1f)
+            adWaitTime += Time.deltaTime;
+            if(adWaitTime > 1f)
             {
-                if (check == false)
+                if (isAdShown == false)
                 {
                     if (GameObject.Find("Admob").GetComponent<AdmobControl>().interstitial.IsLoaded())
                     {
                         GameObject.Find("Admob").GetComponent<AdmobControl>().interstitial.Show();
-                        check = true;
+                        isAdShown = true;
                     }
                 }
-                check_ad = false;
+                isAdWaiting = false;
             }
         }
         // All drawing uses 480x800 virtual units, stretched independently on x and y to fit the
@@ -117,21 +117,21 @@ public class MenuRenderer : MonoBehaviour
                 break;
             case Game.GAME_STATE.GAME_OVER:
                 gameOverMenu.render();
-                check_ad =true;
-                check_thua = true;
+                isAdWaiting =true;
+                isGameOverWaiting = true;
                 break;
             default:
                 break;
         }
-        // GAME_OVER re-arms check_thua every pass, so once time_thua passes 4 s render2 runs on
-        // every pass while the game is over.
-        if(check_thua == true)
+        // GAME_OVER re-arms isGameOverWaiting every pass, so once gameOverWaitTime passes 4 s
+        // renderButtons runs on every pass while the game is over.
+        if(isGameOverWaiting == true)
         {
-            time_thua += Time.deltaTime;
-            if (time_thua > 4f)
+            gameOverWaitTime += Time.deltaTime;
+            if (gameOverWaitTime > 4f)
             {
-                gameOverMenu.render2();
-                check_thua = false;
+                gameOverMenu.renderButtons();
+                isGameOverWaiting = false;
             }
         }
     }
